@@ -1,0 +1,70 @@
+using System.Collections.Generic;
+using UnityEngine;
+
+public class InfoManager : MonoBehaviour
+{
+    /// <summary>
+    /// One line of the text list, read as "id,name,flagName".
+    /// </summary>
+    public class TeamInfo
+    {
+        public int id;
+
+        public string name;
+
+        public string flagName;
+    }
+
+    /// <summary>
+    /// Static, so entries added by one instance are seen by all; a second InitDict call throws on
+    /// duplicate ids.
+    /// </summary>
+    public static Dictionary<int, TeamInfo> dictInfo = new Dictionary<int, TeamInfo>();
+
+    public TextAsset textList;
+
+    private void Start()
+    {
+        InitDict();
+    }
+
+    public void InitDict()
+    {
+        string text = textList.text;
+        // Every line is parsed, so a trailing newline or blank line makes int.Parse or the index
+        // access throw.
+        string[] array = text.Split('\n');
+        foreach (string input in array)
+        {
+            string[] array2 = input.Split(',');
+            TeamInfo teamInfo = new TeamInfo();
+            teamInfo.id = int.Parse(array2[0]);
+            teamInfo.name = array2[1];
+            // Split on '\n' keeps any '\r', so on CRLF files the flag name ends with it.
+            teamInfo.flagName = array2[2];
+            dictInfo.Add(teamInfo.id, teamInfo);
+        }
+    }
+
+    /// <summary>
+    /// Finds the team index whose sprite name matches, then looks up that index as the dictionary
+    /// id. When nothing matches, key stays 0 and team 0's name is returned.
+    /// </summary>
+    public static string GetCityNameForSprite(Sprite _sprite)
+    {
+        TeamInfo value = new TeamInfo();
+        int key = 0;
+        for (int i = 0; i < SelectTeam.share.teamName.Length; i++)
+        {
+            // Sprite.ToString() yields "<name> (UnityEngine.Sprite)", so the suffix is added to
+            // compare names.
+            if (SelectTeam.share.teamName[i] + " (UnityEngine.Sprite)" == _sprite.ToString())
+            {
+                key = i;
+                break;
+            }
+        }
+        dictInfo.TryGetValue(key, out value);
+        return value.name;
+    }
+}
