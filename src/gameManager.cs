@@ -617,7 +617,7 @@ public class gameManager : MonoBehaviour
                         TeamGoupMatch[6].sprite = Resources.Load(SelectTeam.share.teamName[number_3], typeof(Sprite)) as Sprite;
                         TeamGoupMatch[7].sprite = Resources.Load(SelectTeam.share.teamName[number_31], typeof(Sprite)) as Sprite;
 
-                        Team_1.sprite = TeamGoupMatch[5].sprite;
+                        Team_1.sprite = TeamGoupMatch[1].sprite;
                         TeamName_1.text = InfoManager.GetCityNameForSprite(Team_1.sprite);
                         break;
 
