@@ -31,11 +31,14 @@ public class InfoManager : MonoBehaviour
     public void InitDict()
     {
         string text = textList.text;
-        // Every line is parsed, so a trailing newline or blank line makes int.Parse or the index
-        // access throw.
+        // Blank lines, such as the one after a trailing newline, hold no team and are skipped.
         string[] array = text.Split('\n');
         foreach (string input in array)
         {
+            if (input.Trim().Length == 0)
+            {
+                continue;
+            }
             string[] array2 = input.Split(',');
             TeamInfo teamInfo = new TeamInfo();
             teamInfo.id = int.Parse(array2[0]);

@@ -26,9 +26,7 @@ public static class MainScene
 
         GameObject managerObject = new GameObject("gameManager");
         gameManager manager = managerObject.AddComponent<gameManager>();
-        AudioSource crowd = managerObject.AddComponent<AudioSource>();
-        crowd.clip = Clip("BG_Crowd");
-        crowd.Play();
+        managerObject.AddComponent<AudioSource>();
 
         manager.MainMenu = Panel("MainMenu", null, true);
         manager.PauseMenu = Panel("PauseMenu", null, false);

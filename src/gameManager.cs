@@ -137,10 +137,10 @@ public class gameManager : MonoBehaviour
 	// Update is called once per frame
 	void Update ()
 	{
-        // Runs every frame, so _audioSource stays stopped for as long as isBGMPlaying is false.
+        // Runs every frame, so bgmMusic stays stopped for as long as isBGMPlaying is false.
         if(isBGMPlaying == false)
         {
-            _audioSource.Stop();
+            bgmMusic.Stop();
         }
 
 		// ShootAI fires 2.5 s of scaled time after prevShoot is raised, then prevShoot is cleared
@@ -513,12 +513,12 @@ public class gameManager : MonoBehaviour
     }
 
     /// <summary>
-    /// Stops _audioSource. Update keeps stopping it every frame while isBGMPlaying is false.
+    /// Stops bgmMusic. Update keeps stopping it every frame while isBGMPlaying is false.
     /// </summary>
     public void BGMClose()
     {
         isBGMPlaying = false;
-        _audioSource.Stop();
+        bgmMusic.Stop();
 
         closeBGM.gameObject.SetActive(false);
         openBGM.gameObject.SetActive(true);
@@ -527,7 +527,7 @@ public class gameManager : MonoBehaviour
     public void BGMOpen()
     {
         isBGMPlaying = true;
-        _audioSource.Play();
+        bgmMusic.Play();
 
         openBGM.gameObject.SetActive(false);
         closeBGM.gameObject.SetActive(true);

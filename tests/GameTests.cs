@@ -63,6 +63,12 @@ public class GameTests
         Assert.Equal("team_15", InfoManager.dictInfo[15].flagName);
         Assert.Equal("Lisbon", InfoManager.GetCityNameForSprite(Resources.Load("team_5", typeof(Sprite)) as Sprite));
         Assert.Equal(InfoManager.dictInfo[0].name, InfoManager.GetCityNameForSprite(Resources.Load("choose", typeof(Sprite)) as Sprite));
+
+        InfoManager.dictInfo.Clear();
+        InfoManager list = new GameObject("list").AddComponent<InfoManager>();
+        list.textList = new TextAsset("0,Madrid,team_0\n\n1,Rome,team_1\n");
+        list.InitDict();
+        Assert.Equal("Rome", InfoManager.dictInfo[1].name);
     }
 
     [Fact]
@@ -362,7 +368,7 @@ public class GameTests
     }
 
     [Fact]
-    public void SoundSwitchesGateLevelUpAndKeepTheCrowdStopped()
+    public void SoundSwitchesGateLevelUpAndKeepTheMusicStopped()
     {
         Pick(0, 3);
         Game.MusicClose();
@@ -372,16 +378,15 @@ public class GameTests
         Game.MusicOpen();
         Assert.Equal((true, true, false), (Game.isMusicPlaying, Game.closeMusic.gameObject.activeSelf, Game.openMusic.gameObject.activeSelf));
 
-        AudioSource crowd = Game.GetComponent<AudioSource>();
         Game.BGMClose();
-        Assert.Equal((false, false, true), (crowd.isPlaying, Game.closeBGM.gameObject.activeSelf, Game.openBGM.gameObject.activeSelf));
-        crowd.Play();
+        Assert.Equal((false, false, true), (Game.bgmMusic.isPlaying, Game.closeBGM.gameObject.activeSelf, Game.openBGM.gameObject.activeSelf));
+        Game.Onclick_Continue();
         Wait(0.02f);
-        Assert.False(crowd.isPlaying);
+        Assert.False(Game.bgmMusic.isPlaying);
 
         Game.BGMOpen();
         Wait(0.02f);
-        Assert.Equal((true, true, false), (crowd.isPlaying, Game.closeBGM.gameObject.activeSelf, Game.openBGM.gameObject.activeSelf));
+        Assert.Equal((true, true, false), (Game.bgmMusic.isPlaying, Game.closeBGM.gameObject.activeSelf, Game.openBGM.gameObject.activeSelf));
     }
 
     [Fact]
