@@ -30,21 +30,20 @@ public class InfoManager : MonoBehaviour
 
     public void InitDict()
     {
-        string text = textList.text;
         // Blank lines, such as the one after a trailing newline, hold no team and are skipped.
-        string[] array = text.Split('\n');
-        foreach (string input in array)
+        string[] lines = textList.text.Split('\n');
+        foreach (string line in lines)
         {
-            if (input.Trim().Length == 0)
+            if (line.Trim().Length == 0)
             {
                 continue;
             }
-            string[] array2 = input.Split(',');
+            string[] fields = line.Split(',');
             TeamInfo teamInfo = new TeamInfo();
-            teamInfo.id = int.Parse(array2[0]);
-            teamInfo.name = array2[1];
+            teamInfo.id = int.Parse(fields[0]);
+            teamInfo.name = fields[1];
             // Split on '\n' keeps any '\r', so on CRLF files the flag name ends with it.
-            teamInfo.flagName = array2[2];
+            teamInfo.flagName = fields[2];
             dictInfo.Add(teamInfo.id, teamInfo);
         }
     }
@@ -55,7 +54,7 @@ public class InfoManager : MonoBehaviour
     /// </summary>
     public static string GetCityNameForSprite(Sprite _sprite)
     {
-        TeamInfo value = new TeamInfo();
+        TeamInfo value;
         int key = 0;
         for (int i = 0; i < SelectTeam.share.teamName.Length; i++)
         {
