@@ -62,7 +62,7 @@ public class SelectTeam : MonoBehaviour
             {
                 timer = 0f;
                 isStart = false;
-                base.gameObject.SetActive(false);
+                gameObject.SetActive(false);
             }
         }
     }
@@ -205,7 +205,7 @@ public class SelectTeam : MonoBehaviour
     /// Waits one second, then shows round 1, switches to the second music clip and sets the
     /// goalkeeper to level[0].
     /// </summary>
-    private IEnumerator WaitScecondToPlay()
+    private IEnumerator WaitSecondToPlay()
     {
         yield return new WaitForSeconds(1f);
         gameManager.share.ShowRoundImage(1);
@@ -220,13 +220,13 @@ public class SelectTeam : MonoBehaviour
     /// Loads both flags and sets city names from the sprite names; the Team_0 and Team_1 sprites
     /// must be set before their names are looked up.
     /// </summary>
-    private void SetFlagAndCityName(int PlayerNum, int enmeyNum)
+    private void SetFlagAndCityName(int playerNum, int enemyNum)
     {
-        gameManager.share.Team_0.sprite = Resources.Load(teamName[PlayerNum], typeof(Sprite)) as Sprite;
+        gameManager.share.Team_0.sprite = Resources.Load(teamName[playerNum], typeof(Sprite)) as Sprite;
         gameManager.share.TeamName_0.text = InfoManager.GetCityNameForSprite(gameManager.share.Team_0.sprite);
-        gameManager.share.Team_1.sprite = Resources.Load(teamName[enmeyNum], typeof(Sprite)) as Sprite;
+        gameManager.share.Team_1.sprite = Resources.Load(teamName[enemyNum], typeof(Sprite)) as Sprite;
         gameManager.share.TeamName_1.text = InfoManager.GetCityNameForSprite(gameManager.share.Team_1.sprite);
-        StartCoroutine(WaitScecondToPlay());
+        StartCoroutine(WaitSecondToPlay());
     }
 
     /// <summary>
