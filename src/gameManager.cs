@@ -325,9 +325,9 @@ public class gameManager : MonoBehaviour
     /// Codes 0, 1 and 3 set the text. Any other code keeps the previous text and colour but still
     /// shows the tip and starts the fade.
     /// </summary>
-    public void ShowImage(int a)
+    public void ShowImage(int code)
     {
-        switch (a)
+        switch (code)
         {
 
             case 0:
@@ -358,12 +358,12 @@ public class gameManager : MonoBehaviour
     /// to 1.5 s, and shooting resumes at 1.5 s. It shrinks from 1.7 s to 2.2 s. Only values 1 to 6
     /// have a label.
     /// </summary>
-    public void ShowRoundImage(int a)
+    public void ShowRoundImage(int round)
     {
         RoundText.rectTransform.localScale = new Vector3(0.0f, 0.0f, 0.0f);
         Shoot.share._isShooting = false;
 
-        switch (a)
+        switch (round)
         {
 
             case 1:
